@@ -21,11 +21,14 @@ namespace caldevel
         /// </summary>
         private LLama.Common.InferenceParams ip = new LLama.Common.InferenceParams()
         {
-            Temperature = (float)0,
             AntiPrompts = new List<string> { "\r\n..." },
+            SamplingPipeline = new DefaultSamplingPipeline()
+            {
+            Temperature = (float)0,
             TopK = 50,
             TopP = 0.6f,
             RepeatPenalty = 1.1F,
+            },
         }; 
         //------------------------------------
         public Form1()
@@ -56,11 +59,14 @@ namespace caldevel
                 // defaults.
                 ip = new LLama.Common.InferenceParams()
                 {
-                    Temperature = nudtemptemp,
                     AntiPrompts = new List<string> { "\r\n..." },
+                    SamplingPipeline = new DefaultSamplingPipeline()
+                    {
+                    Temperature = nudtemptemp,
                     TopK = nudtopktemp,
                     TopP = nudtopptemp,
                     RepeatPenalty = 1.1F,
+                    },
                 };
                 // Model selection is enabled only after parameters are set, which fixes the order:
                 // parameters first, then model, then prompts.
@@ -123,8 +129,7 @@ namespace caldevel
             {
                 ContextSize = (uint)16384,
                 GpuLayerCount = (int)4,
-                UseMemoryLock = true,
-                UseMemorymap = true
+                LoadMode = LLama.Native.LLamaLoadMode.MemoryMapAndLock
             };
             model = LLamaWeights.LoadFromFile(parameters);
             // The same ModelParams object supplies both the weight options and the context
