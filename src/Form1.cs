@@ -124,10 +124,9 @@ namespace caldevel
         }
         private void loadmodel()
         {
-            // The context size is fixed at 16384 here; the nudcontextsize control is not read.
             parameters = new ModelParams(this.labllmselectedfilepathandfilename.Text)
             {
-                ContextSize = (uint)16384,
+                ContextSize = (uint)this.nudcontextsize.Value,
                 GpuLayerCount = (int)4,
                 LoadMode = LLama.Native.LLamaLoadMode.MemoryMapAndLock
             };
