@@ -14,7 +14,7 @@ namespace caldevel
         {
             if (RuntimeInformation.OSArchitecture != Architecture.Arm64) return;
             try { LLama.Native.NativeApi.llama_empty_call(); }
-            catch (Exception e) { Skip = "libllama for linux-arm64 does not load on this machine (glibc older than 2.38): " + e.GetBaseException().Message; }
+            catch (Exception) { Skip = "libllama for linux-arm64 needs glibc 2.38 and does not load on this machine"; }
         }
     }
 
