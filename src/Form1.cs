@@ -24,10 +24,10 @@ namespace caldevel
             AntiPrompts = new List<string> { "\r\n..." },
             SamplingPipeline = new DefaultSamplingPipeline()
             {
-            Temperature = (float)0,
-            TopK = 50,
-            TopP = 0.6f,
-            RepeatPenalty = 1.1F,
+                Temperature = (float)0,
+                TopK = 50,
+                TopP = 0.6f,
+                RepeatPenalty = 1.1F,
             },
         }; 
         //------------------------------------
@@ -62,10 +62,10 @@ namespace caldevel
                     AntiPrompts = new List<string> { "\r\n..." },
                     SamplingPipeline = new DefaultSamplingPipeline()
                     {
-                    Temperature = nudtemptemp,
-                    TopK = nudtopktemp,
-                    TopP = nudtopptemp,
-                    RepeatPenalty = 1.1F,
+                        Temperature = nudtemptemp,
+                        TopK = nudtopktemp,
+                        TopP = nudtopptemp,
+                        RepeatPenalty = 1.1F,
                     },
                 };
                 // Model selection is enabled only after parameters are set, which fixes the order:

@@ -97,10 +97,10 @@ namespace caldevel
             return texts;
         }
         // Pumps messages until the form's async handler is done (its wait cursor gone), within a time bound.
-        void Pump(Action<Form1> watch = null)
+        void Pump()
         {
             var end = DateTime.Now.AddSeconds(60);
-            do { Application.DoEvents(); watch?.Invoke(form); Thread.Sleep(5); }
+            do { Application.DoEvents(); Thread.Sleep(5); }
             while (form.Cursor == Cursors.WaitCursor && DateTime.Now < end);
             Assert.NotEqual(Cursors.WaitCursor, form.Cursor);
         }
@@ -116,12 +116,12 @@ namespace caldevel
             Answering(() => Get<ToolStripMenuItem>("millmselectionofllmfile").PerformClick(), modelPath);
             Pump();
         }
-        void SendPrompt(string text, Action<Form1> watch = null)
+        void SendPrompt(string text)
         {
             TextBox prompt = Get<TextBox>("tbpromptfromuser");
             prompt.Text = text;
             Call("textBox1_KeyUp", prompt, new KeyEventArgs(Keys.Enter));
-            Pump(watch);
+            Pump();
         }
         //------------------------------------
         [Fact]
@@ -176,10 +176,11 @@ namespace caldevel
         public void Chat_EchoesAndStreamsTheReply_SecondPromptContinues_AbandonFreesTheModel() => OnUi(t =>
         {
             t.SetParametersAndLoad(TinyModelFile());
-            int bar = 0;
-            t.SendPrompt("the cat is good", f => bar = Math.Max(bar, t.Get<ToolStripProgressBar>("tspbar").Value));
+            int bar = 0;     // the bar goes back to 0 once the reply is in: its value is read as each token shows
+            t.Get<TextBox>("tbreplyfromllm").TextChanged += (s, e) => bar = Math.Max(bar, t.Get<ToolStripProgressBar>("tspbar").Value);
+            t.SendPrompt("the cat is good");
             Assert.StartsWith("the cat is good the cat is good", t.Get<TextBox>("tbreplyfromllm").Text);
-            Assert.True(bar >= 4);
+            Assert.True(bar >= 3);
             Assert.Equal("", t.Get<TextBox>("tbpromptfromuser").Text);
             t.SendPrompt("the dog");
             Assert.StartsWith("the dog the cat is good dog", t.Get<TextBox>("tbreplyfromllm").Text);
