@@ -46,12 +46,12 @@ namespace caldevel
             float[] output = new float[nvocab * nembd];
             for (int tok = 0; tok < nvocab; tok++)
             {
-                int w = Array.IndexOf(wordIds, tok);
+                bool word = wordIds.Contains(tok);
                 for (int t = 0; t < half; t++)
                 {
-                    output[tok * nembd + t] = tok == 2 ? -EPS / 2 : w < 0 || tok <= t ? -BIG : -EPS * (tok - t);
+                    output[tok * nembd + t] = tok == 2 ? -EPS / 2 : !word || tok <= t ? -BIG : -EPS * (tok - t);
                 }
-                if (w >= 0) output[tok * nembd + half + tok] = P;
+                if (word) output[tok * nembd + half + tok] = P;
             }
             float[] ones = Enumerable.Repeat(1f, nembd).ToArray();
             //------------------------------------
