@@ -124,6 +124,9 @@ namespace caldevel
         }
         private void loadmodel()
         {
+            // A model loaded before is released first, its context before its weights
+            context?.Dispose();
+            model?.Dispose();
             parameters = new ModelParams(this.labllmselectedfilepathandfilename.Text)
             {
                 ContextSize = (uint)this.nudcontextsize.Value,

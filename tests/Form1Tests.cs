@@ -147,11 +147,14 @@ namespace caldevel
         });
 
         [ModelFact]
-        public void ChooseModel_LoadsIt_WithTheContextSizeShown() => OnUi(t =>
+        public void ChooseModel_LoadsIt_WithTheContextSizeShown_ReleasesTheOneBefore() => OnUi(t =>
         {
             string model = TinyModelFile();
             t.Get<NumericUpDown>("nudcontextsize").Value = 4096;
+            t.SetParametersAndLoad(TinyModelFile());
+            var before = (t.Get<LLamaContext>("context"), t.Get<LLamaWeights>("model"));
             t.SetParametersAndLoad(model);
+            Assert.True(before.Item1.NativeHandle.IsClosed && before.Item2.NativeHandle.IsClosed);
             Assert.Equal(model, t.Get<Label>("labllmselectedfilepathandfilename").Text);
             Assert.Equal("> modelul LLM selectat este pregatit si asteapta sa fie interpelat.", t.Get<TextBox>("tbreplyfromllm").Text);
             Assert.True(t.Get<TextBox>("tbpromptfromuser").Enabled);
