@@ -154,7 +154,13 @@ namespace caldevel
                 LLama.Common.ChatHistory.Message chm = new LLama.Common.ChatHistory.Message(AuthorRole.User, sretur);
                 this.csession = session;
                 this.Cursor = Cursors.WaitCursor;
+                // No second prompt and no other model while the reply streams: the prompt would run on the same
+                // executor and context, and loading a model releases them
+                this.tbpromptfromuser.Enabled = false;
+                this.mODELLLMToolStripMenuItem.Enabled = false;
                 await SendPrompt(this.labllmselectedfilepathandfilename.Text, session, chm);
+                this.mODELLLMToolStripMenuItem.Enabled = true;
+                this.tbpromptfromuser.Enabled = true;
                 this.Cursor = Cursors.Default;
             }
             // Moving the caret to the end keeps the newest reply in view; this and the lines below

@@ -180,11 +180,20 @@ namespace caldevel
         {
             t.SetParametersAndLoad(TinyModelFile());
             int bar = 0;     // the bar goes back to 0 once the reply is in: its value is read as each token shows
-            t.Get<TextBox>("tbreplyfromllm").TextChanged += (s, e) => bar = Math.Max(bar, t.Get<ToolStripProgressBar>("tspbar").Value);
+            bool openWhileStreaming = false;     // the prompt box and the model menu, the same way
+            TextBox prompt = t.Get<TextBox>("tbpromptfromuser");
+            ToolStripMenuItem modelMenu = t.Get<ToolStripMenuItem>("mODELLLMToolStripMenuItem");
+            t.Get<TextBox>("tbreplyfromllm").TextChanged += (s, e) =>
+            {
+                bar = Math.Max(bar, t.Get<ToolStripProgressBar>("tspbar").Value);
+                openWhileStreaming |= prompt.Enabled || modelMenu.Enabled;
+            };
             t.SendPrompt("the cat is good");
             Assert.StartsWith("the cat is good the cat is good", t.Get<TextBox>("tbreplyfromllm").Text);
             Assert.True(bar >= 3);
-            Assert.Equal("", t.Get<TextBox>("tbpromptfromuser").Text);
+            Assert.False(openWhileStreaming);
+            Assert.True(prompt.Enabled && modelMenu.Enabled);
+            Assert.Equal("", prompt.Text);
             t.SendPrompt("the dog");
             Assert.StartsWith("the dog the cat is good dog", t.Get<TextBox>("tbreplyfromllm").Text);
             var users = t.Get<LLama.Common.ChatHistory>("ch").Messages.Where(m => m.AuthorRole == LLama.Common.AuthorRole.User);
