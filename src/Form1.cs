@@ -108,9 +108,12 @@ namespace caldevel
                     this.tbpromptfromuser.Enabled = false;
                 }
             }
-            catch (Exception)
+            catch (Exception exc)
             {
                 this.tbpromptfromuser.Enabled = false;
+                this.tbreplyfromllm.Text = "> modelul LLM selectat nu a putut fi incarcat.";
+                MessageBox.Show("Nu poate fi incarcat modelul LLM selectat:\r\n\r\n" + exc.Message, "LLM",
+                        MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {

@@ -162,7 +162,7 @@ namespace caldevel
         });
 
         [Fact]
-        public void ChooseModel_CancelOrAFileThatIsNoModel_LeavesPromptDisabled() => OnUi(t =>
+        public void ChooseModel_CancelOrAFileThatIsNoModel_LeavesPromptDisabled_TellsWhy() => OnUi(t =>
         {
             t.Answering(() => t.Get<Button>("bmodelparamsset").PerformClick(), DialogResult.OK);
             t.Answering(() => t.Get<ToolStripMenuItem>("millmselectionofllmfile").PerformClick(), new object[] { null });
@@ -170,8 +170,9 @@ namespace caldevel
             Assert.False(t.Get<TextBox>("tbpromptfromuser").Enabled);
             string notamodel = Path.GetTempFileName();
             File.WriteAllText(notamodel, "nu este un model");
-            t.Answering(() => t.Get<ToolStripMenuItem>("millmselectionofllmfile").PerformClick(), notamodel);
-            t.Pump();
+            var texts = t.Answering(() => { t.Get<ToolStripMenuItem>("millmselectionofllmfile").PerformClick(); t.Pump(); }, notamodel, DialogResult.OK);
+            Assert.StartsWith("Nu poate fi incarcat modelul LLM selectat", texts.Single());
+            Assert.Equal("> modelul LLM selectat nu a putut fi incarcat.", t.Get<TextBox>("tbreplyfromllm").Text);
             Assert.False(t.Get<TextBox>("tbpromptfromuser").Enabled);
         });
 
