@@ -241,16 +241,17 @@ namespace caldevel
                     if (this.sfdconvsavetofile.FileName.Length > 0)
                     {
                         // csession is set only after a first prompt; saving before that throws,
-                        // and the empty catch below swallows it with no message.
+                        // and the catch below tells of it.
                         csession.SaveSession(this.sfdconvsavetofile.FileName); 
                         MessageBox.Show("CaldeVel\r\n\r\nConversatia curenta a fost salvata in fisierul:\r\n\r\n" +
                             this.sfdconvsavetofile.FileName, "Conversatie", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception exc)
             {
-                ;
+                MessageBox.Show("CaldeVel\r\n\r\nConversatia curenta nu a putut fi salvata:\r\n\r\n" + exc.Message, "Conversatie",
+                        MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

@@ -235,10 +235,11 @@ namespace caldevel
         });
 
         [Fact]
-        public void Save_BeforeAnyPrompt_WritesNothing_ShowsNoError() => OnUi(t =>
+        public void Save_BeforeAnyPrompt_WritesNothing_TellsWhy() => OnUi(t =>
         {
             string folder = Path.Combine(Path.GetTempPath(), "caldevel-conv-" + Guid.NewGuid().ToString("N"));
-            Assert.Empty(t.Answering(() => t.Get<ToolStripMenuItem>("miconvsavetofile").PerformClick(), folder));
+            var texts = t.Answering(() => t.Get<ToolStripMenuItem>("miconvsavetofile").PerformClick(), folder, DialogResult.OK);
+            Assert.StartsWith("CaldeVel\r\n\r\nConversatia curenta nu a putut fi salvata", texts.Single());
             Assert.False(Directory.Exists(folder) || File.Exists(folder));
         });
 
