@@ -135,7 +135,7 @@ namespace caldevel
             tbpromptfromuser.Name = "tbpromptfromuser";
             tbpromptfromuser.Size = new Size(760, 40);
             tbpromptfromuser.TabIndex = 5;
-            tbpromptfromuser.KeyUp += textBox1_KeyUp;
+            tbpromptfromuser.KeyUp += tbpromptfromuser_KeyUp;
             // 
             // tbreplyfromllm
             // 

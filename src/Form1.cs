@@ -143,7 +143,7 @@ namespace caldevel
             // The executor holds the context, and every ChatSession built later shares it.
             ex = new LLama.InteractiveExecutor(context);
         }
-        private async void textBox1_KeyUp(object sender, KeyEventArgs e)
+        private async void tbpromptfromuser_KeyUp(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Enter)
             {

@@ -120,7 +120,7 @@ namespace caldevel
         {
             TextBox prompt = Get<TextBox>("tbpromptfromuser");
             prompt.Text = text;
-            Call("textBox1_KeyUp", prompt, new KeyEventArgs(Keys.Enter));
+            Call("tbpromptfromuser_KeyUp", prompt, new KeyEventArgs(Keys.Enter));
             Pump();
         }
         //------------------------------------
@@ -209,7 +209,7 @@ namespace caldevel
         {
             TextBox prompt = t.Get<TextBox>("tbpromptfromuser");
             prompt.Text = "the cat";
-            t.Call("textBox1_KeyUp", prompt, new KeyEventArgs(Keys.T));
+            t.Call("tbpromptfromuser_KeyUp", prompt, new KeyEventArgs(Keys.T));
             Assert.Equal("the cat", prompt.Text);
             Assert.Equal("", t.Get<TextBox>("tbreplyfromllm").Text);
             Assert.False(t.Get<Button>("berasetextreplies").Enabled);
