@@ -24,7 +24,7 @@ namespace caldevel
             AntiPrompts = new List<string> { "\r\n..." },
             SamplingPipeline = new DefaultSamplingPipeline()
             {
-                Temperature = (float)0,
+                Temperature = 0,
                 TopK = 50,
                 TopP = 0.6f,
                 RepeatPenalty = 1.1F,
@@ -51,9 +51,6 @@ namespace caldevel
         {
             try
             {
-                float nudtemptemp = (float)this.nudtemp.Value;
-                int nudtopktemp = (int)this.nudtopk.Value;
-                float nudtopptemp = (float)this.nudtopp.Value;
                 // The whole InferenceParams object is replaced rather than edited, so later
                 // prompts get the new values; AntiPrompts and RepeatPenalty match the field
                 // defaults.
@@ -62,16 +59,16 @@ namespace caldevel
                     AntiPrompts = new List<string> { "\r\n..." },
                     SamplingPipeline = new DefaultSamplingPipeline()
                     {
-                        Temperature = nudtemptemp,
-                        TopK = nudtopktemp,
-                        TopP = nudtopptemp,
+                        Temperature = (float)this.nudtemp.Value,
+                        TopK = (int)this.nudtopk.Value,
+                        TopP = (float)this.nudtopp.Value,
                         RepeatPenalty = 1.1F,
                     },
                 };
                 // Model selection is enabled only after parameters are set, which fixes the order:
                 // parameters first, then model, then prompts.
                 this.millmselectionofllmfile.Enabled = true;
-                MessageBox.Show("Acum poate fi selectat un LLM:\r\nmeniul \"MODEL - LLM\"" + "", "LLM", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show("Acum poate fi selectat un LLM:\r\nmeniul \"MODEL - LLM\"", "LLM", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception)
             {
@@ -133,7 +130,7 @@ namespace caldevel
             parameters = new ModelParams(this.labllmselectedfilepathandfilename.Text)
             {
                 ContextSize = (uint)this.nudcontextsize.Value,
-                GpuLayerCount = (int)4,
+                GpuLayerCount = 4,
                 LoadMode = LLama.Native.LLamaLoadMode.MemoryMapAndLock
             };
             model = LLamaWeights.LoadFromFile(parameters);
