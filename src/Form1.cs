@@ -196,13 +196,13 @@ namespace caldevel
                 {
                     // The bar has Maximum 100 and gains one step per token, so it fills after 100
                     // tokens and then stays full; it tracks the token count, not real progress.
-                    if (this.tspbar.Value < 100)
+                    if (this.tspbar.Value < this.tspbar.Maximum)
                     {
                         this.tspbar.Value += 1;
                     }
                     else
                     {
-                        this.tspbar.Value = 100;
+                        this.tspbar.Value = this.tspbar.Maximum;
                     }
                 }
                 catch (Exception)
