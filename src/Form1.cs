@@ -12,7 +12,7 @@ namespace caldevel
         private LLama.Abstractions.IModelParams parameters;
         private LLama.LLamaWeights model;
         private LLama.LLamaContext context;
-        private LLama.Abstractions.ILLamaExecutor ex;
+        private LLama.Abstractions.ILLamaExecutor executor;
         private LLama.Common.ChatHistory ch = new ChatHistory();
         private LLama.ChatSession csession;
         /// <summary>
@@ -138,7 +138,7 @@ namespace caldevel
             // options.
             context = model.CreateContext((LLama.Abstractions.IContextParams)parameters);
             // The executor holds the context, and every ChatSession built later shares it.
-            ex = new LLama.InteractiveExecutor(context);
+            executor = new LLama.InteractiveExecutor(context);
         }
         private async void tbpromptfromuser_KeyUp(object sender, KeyEventArgs e)
         {
@@ -147,7 +147,7 @@ namespace caldevel
                 string sretur = this.tbpromptfromuser.Text.Trim();
                 this.tspbar.Value = 0;
                 //-------------------------------------------
-                ChatSession session = new ChatSession(ex, ch);
+                ChatSession session = new ChatSession(executor, ch);
                 // An empty System message is appended to ch on every prompt, so the history gains
                 // one such entry per turn.
                 ch.AddMessage(AuthorRole.System, "");
